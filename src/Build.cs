@@ -1,0 +1,28 @@
+using UnityEngine;
+
+[System.Serializable]
+public class Build
+{
+
+    /// <summary>
+    /// Serializable record of one built object and its stored loot.
+    /// </summary>
+    public ItemType it;
+
+    public float	x;
+    public float	y;
+    public float	z;
+
+    public float	a;
+    public float	b;
+    public float	c;
+
+    public LootItem lootM;
+    public ItemType[] typeM;
+
+    public int[] 	countM;
+
+    public int	Length;
+
+    public GameObject	G_O;
+}

@@ -1,0 +1,19 @@
+public class LootMessage
+{
+	public string text;
+
+	public float time;
+
+	/// <summary>
+	/// Empty constructor; text stays null and time stays 0.
+	/// </summary>
+	public LootMessage()
+	{
+	}
+
+	public LootMessage(string txt, float tm)
+	{
+		this.text = txt;
+		this.time = tm;
+	}
+}

@@ -1,0 +1,26 @@
+using UnityEngine;
+using System.Collections;
+
+public class RandomSound : MonoBehaviour {
+
+    public AudioSource snd;
+    public AudioClip[] sounds;
+
+    // Use this for initialization
+    void Start () {
+        StartCoroutine("Play");
+    }
+	
+	IEnumerator Play () {
+        int length = sounds.Length;
+        // Integer Range excludes the maximum, so indices stay within the array; an empty array
+        // throws.
+        int rnd = Random.Range(0, length);
+
+        snd.clip = sounds[rnd];
+    
+        // The clip is chosen immediately but plays one second later.
+        yield return new WaitForSeconds(1);
+        snd.Play();
+    }
+}
