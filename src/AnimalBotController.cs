@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class AnimalBotController : MonoBehaviour
+{
+	public int healthCurrent;
+
+	public int healthMax;
+}
