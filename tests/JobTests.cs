@@ -3,11 +3,8 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>
-/// One test a job of the scripts, run as the engine runs them: objects built in a new empty scene,
-/// fields set as a scene sets them, frames run by the stand-in's loop. The scene is static, and
-/// xunit runs the tests of one class one at a time.
-/// </summary>
+// One test a job, run as the engine runs the scripts, each in a new empty scene. The scene is
+// static: xunit runs the tests of one class one at a time.
 public class JobTests
 {
 	public JobTests() => Engine.NewScene();
