@@ -98,8 +98,15 @@ public class LootJournal : MonoBehaviour
 	public void AddText(string str)
 	{
 		this.messages.Add(new LootMessage(str, this.baseTime));
-		// Refreshes the text now instead of waiting for the next tick; this also counts one tick
-		// off the new message straight away.
+		// Refreshes the text now instead of waiting for the next tick; each message first gets back
+		// the tick that SlowUpdate counts off, so adding one takes no time off the others.
+		if (base.gameObject.activeInHierarchy)
+		{
+			foreach (LootMessage message in this.messages)
+			{
+				message.time += this.slowUpdateRate;
+			}
+		}
 		this.SlowUpdate();
 	}
 }

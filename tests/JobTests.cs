@@ -112,8 +112,10 @@ public class JobTests
 	{
 		LootJournal journal = Journal();
 		journal.AddText("Wood", true);
+		Engine.RunFrame(1);
 		journal.AddText("Stone");
 		Assert.Equal("Wood\nStone\n", journal.text.text);
+		Engine.RunFrame(1);
 		Engine.RunFrame(1);
 		Assert.Equal("Stone\n", journal.text.text);
 		Engine.RunFrame(1);
