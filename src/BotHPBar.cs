@@ -34,8 +34,8 @@ public class BotHPBar : MonoBehaviour
         // Skipped while offscreen, so the bar keeps its last scale and rotation until seen again.
         if (rend.isVisible)
         {
-            // Casts avoid integer division; 30 of 120 gives 0.25.
-            percentage = (float)bot.healthCurrent / (float)bot.healthMax;
+            // The cast avoids integer division; 30 of 120 gives 0.25.
+            percentage = (float)bot.healthCurrent / bot.healthMax;
             redBar.localScale = new Vector3(percentage, redBar.localScale.y, redBar.localScale.z);
             whiteBar.localScale = new Vector3(1.0f - percentage, redBar.localScale.y, redBar.localScale.z);
             transform.rotation = camTrf.rotation;
