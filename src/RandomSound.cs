@@ -12,12 +12,9 @@ public class RandomSound : MonoBehaviour {
     }
 	
 	IEnumerator Play () {
-        int length = sounds.Length;
         // Integer Range excludes the maximum, so indices stay within the array; an empty array
         // throws.
-        int rnd = Random.Range(0, length);
-
-        snd.clip = sounds[rnd];
+        snd.clip = sounds[Random.Range(0, sounds.Length)];
     
         // The clip is chosen immediately but plays one second later.
         yield return new WaitForSeconds(1);
