@@ -12,19 +12,19 @@ public class PartOfMap : MonoBehaviour
 
 	private float t;
 
-	private float vy;
+	private float startY;
 
 	private void Awake()
 	{
 		// Starting height that the bobbing motion swings around.
-		this.vy = base.transform.position.y;
+		this.startY = base.transform.position.y;
 	}
 
 	private void Update()
 	{
 		this.t += Time.deltaTime;
-		// Bobs up and down 0.15 units around vy, one cycle about every 0.9 seconds.
-		base.transform.position = new Vector3(base.transform.position.x, this.vy + Mathf.Sin(this.t * 7f) * 0.15f, base.transform.position.z);
+		// Bobs up and down 0.15 units around startY, one cycle about every 0.9 seconds.
+		base.transform.position = new Vector3(base.transform.position.x, this.startY + Mathf.Sin(this.t * 7f) * 0.15f, base.transform.position.z);
 	}
 
 	private void OnTriggerEnter(Collider col)
