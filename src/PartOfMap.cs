@@ -32,11 +32,11 @@ public class PartOfMap : MonoBehaviour
 		if (col.CompareTag("Player"))
 		{
 			this.coin.Play();
-			this.mapa.SetActive(value: true);
+			this.mapa.SetActive(true);
 			// Saves the part under the key "Mapa" plus iPart, e.g. "Mapa3", set to 1.
-			PlayerPrefs.SetInt("Mapa" + this.iPart.ToString(), 1);
-			this.partmapa.SetActive(value: false);
-			UnityEngine.Object.Destroy(base.gameObject);
+			PlayerPrefs.SetInt("Mapa" + this.iPart, 1);
+			this.partmapa.SetActive(false);
+			Destroy(base.gameObject);
 		}
 	}
 }
