@@ -11,9 +11,9 @@ public class LootMessage
 	{
 	}
 
-	public LootMessage(string txt, float tm)
+	public LootMessage(string text, float time)
 	{
-		this.text = txt;
-		this.time = tm;
+		this.text = text;
+		this.time = time;
 	}
 }
