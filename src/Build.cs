@@ -1,12 +1,11 @@
 using UnityEngine;
 
+/// <summary>
+/// Serializable record of one built object and its stored loot.
+/// </summary>
 [System.Serializable]
 public class Build
 {
-
-    /// <summary>
-    /// Serializable record of one built object and its stored loot.
-    /// </summary>
     public ItemType it;
 
     public float	x;
